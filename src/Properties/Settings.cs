@@ -1,7 +1,7 @@
 namespace WelveLio.Properties {
     
     
-    internal sealed class Settings {
+    internal sealed partial class Settings {
         
         public Settings() {
         }
