@@ -85,21 +85,24 @@ namespace WelveLio
                     while (true)
                     {
                         // Checked every 500 ms. The Connect button is shown only while
-                        // disconnected.
-                        if (this.varStream.isConnected())
+                        // disconnected. The controls are changed on the form's thread.
+                        this.BeginInvoke(new MethodInvoker(delegate
                         {
-                            this.lblStatus.Text = "Connected";
-                            this.lblStatus.ForeColor = System.Drawing.Color.Green;
-                            this.bttnConnect.Enabled = false;
-                            this.bttnConnect.Visible = false;
-                        }
-                        else
-                        {
-                            this.lblStatus.Text = "Not Connected";
-                            this.lblStatus.ForeColor = System.Drawing.Color.Red;
-                            this.bttnConnect.Enabled = true;
-                            this.bttnConnect.Visible = true;
-                        }
+                            if (this.varStream.isConnected())
+                            {
+                                this.lblStatus.Text = "Connected";
+                                this.lblStatus.ForeColor = System.Drawing.Color.Green;
+                                this.bttnConnect.Enabled = false;
+                                this.bttnConnect.Visible = false;
+                            }
+                            else
+                            {
+                                this.lblStatus.Text = "Not Connected";
+                                this.lblStatus.ForeColor = System.Drawing.Color.Red;
+                                this.bttnConnect.Enabled = true;
+                                this.bttnConnect.Visible = true;
+                            }
+                        }));
                         Thread.Sleep(500);
                     }
                 });
