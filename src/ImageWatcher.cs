@@ -133,7 +133,7 @@ namespace WelveLio
                     {
                         // The name is the local time to the second. The tmp folder must already
                         // exist, because StreamWriter does not create folders.
-                        this.htmlFile = "tmp\\" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".html";
+                        this.htmlFile = Path.Combine("tmp", DateTime.Now.ToString("yyyyMMddhhmmss") + ".html");
                     }
                     tmp = new StreamWriter(this.htmlFile);
                     tmp.WriteLine("<html><head></head><body>");
