@@ -1,0 +1,44 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WelveLio.Tests
+{
+    public class ImageWatcherTests
+    {
+        [Fact]
+        public void ChosenImageGetsAReloadingPageThatClosingDeletes()
+        {
+            using (StartFolder folder = new StartFolder())
+            {
+                string image = Path.Combine(folder.Path, "camera.png");
+                using (Bitmap bitmap = new Bitmap(40, 20))
+                    bitmap.Save(image, ImageFormat.Png);
+                ImageWatcher watcher = new ImageWatcher();
+                watcher.Show();
+                Ui.Get<TextBox>(watcher, "tbRefresh").Text = "500";
+                Ui.Get<OpenFileDialog>(watcher, "openFileDialog1").FileName = image;
+                typeof(ImageWatcher).GetMethod("openFileDialog1_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(watcher, new object[] { null, new CancelEventArgs() });
+
+                string page = Assert.Single(Directory.GetFiles(Path.Combine(folder.Path, "tmp"), "*.html"));
+                string html = File.ReadAllText(page);
+                Assert.Contains("<img src='file:///" + image + "'", html);
+                Assert.Contains("var t = 500; image = 'file:///" + image + "';", html);
+                Assert.Contains("setTimeout(\"Start()\", t)", html);
+
+                // Refresh reads the interval again; what is not a positive number gives 2000
+                Ui.Get<TextBox>(watcher, "tbRefresh").Text = "-5";
+                Ui.Click(watcher, "bttnRefresh_Click");
+                Assert.Contains("var t = 2000;", File.ReadAllText(page));
+
+                watcher.Close();
+                Assert.False(File.Exists(page));
+            }
+        }
+    }
+}
