@@ -56,7 +56,7 @@ namespace WelveLio.Tests
                     StreamWriter send = new StreamWriter(profileOut);
                     send.AutoFlush = true;
                     Assert.True(watcher.varStream.isConnected());
-                    IntPtr created = watcher.Handle;
+                    IntPtr created = watcher.Handle;   // incoming values are applied on the window's thread
                     TextBox speed = (TextBox)watcher.Variables["speed"].dataInput.input;
                     CheckBox led = (CheckBox)watcher.Variables["ledOn"].dataInput.input;
 
