@@ -72,8 +72,7 @@ namespace WelveLio
         /// </summary>
         public bool isConnected()
         {
-            NamedPipeClientStream inP = inPipe, outP = outPipe;
-            return inP != null && outP != null && inP.IsConnected && outP.IsConnected && reader.IsAlive;
+            return inPipe != null && outPipe != null && inPipe.IsConnected && outPipe.IsConnected && reader.IsAlive;
         }
 
         /// <summary>
@@ -112,9 +111,9 @@ namespace WelveLio
                 while ((line = lines.ReadLine()) != null)
                 {
                     int split = line.IndexOf('=');
-                    if (split < 0 || !variables.ContainsKey(line.Substring(0, split)))
+                    Variable v;
+                    if (split < 0 || !variables.TryGetValue(line.Substring(0, split), out v))
                         continue;
-                    Variable v = variables[line.Substring(0, split)];
                     string value = line.Substring(split + 1);
                     if (v.dataInput == null)
                     {
