@@ -35,7 +35,7 @@ namespace WelveLio.DataInputs
         {
             this.input = new CheckBox();
             this.input.Location = new System.Drawing.Point(inputPos, rowHeight * row);
-            ((CheckBox)this.input).Checked = bool.Parse(variable.Value);
+            this.updateInput(variable.Value);
             if (variable.isFinal() || !variable.isEditable())
                 this.input.Enabled = false;
             this.form.Controls.Add(this.input);
