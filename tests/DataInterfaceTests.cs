@@ -56,7 +56,11 @@ namespace WelveLio.Tests
                     StreamWriter send = new StreamWriter(profileOut);
                     send.AutoFlush = true;
                     Assert.True(watcher.varStream.isConnected());
-                    IntPtr created = watcher.Handle;   // incoming values are applied on the window's thread
+                    Control.CheckForIllegalCrossThreadCalls = true;   // as under a debugger: a control changed from another thread throws
+                    watcher.Show();   // incoming values and the status are applied on the window's thread
+                    Label status = Ui.Get<Label>(watcher, "lblStatus");
+                    Assert.True(Ui.WaitFor(() => status.Text == "Connected"));
+                    Assert.False(Ui.Get<Button>(watcher, "bttnConnect").Visible);
                     TextBox speed = (TextBox)watcher.Variables["speed"].dataInput.input;
                     CheckBox led = (CheckBox)watcher.Variables["ledOn"].dataInput.input;
 
@@ -80,6 +84,9 @@ namespace WelveLio.Tests
                     watcher.varStream.disconnect();
                     Assert.Equal("angle=45\n", new StreamReader(profileIn).ReadToEnd());
                     Assert.False(watcher.varStream.isConnected());
+                    Assert.True(Ui.WaitFor(() => status.Text == "Not Connected"));
+                    Assert.True(Ui.Get<Button>(watcher, "bttnConnect").Visible);
+                    watcher.Close();
                 }
             }
         }
