@@ -116,8 +116,9 @@ namespace WelveLio
         private void showImage()
         {
             bool success = false;
-            // This does not return until the page has been written and loaded. Each failure waits
-            // 250 ms and then tries again.
+            int tries = 0;
+            // Each failure waits 250 ms and then tries again. After 8 tries (2 s) the error is shown
+            // instead.
             while (!success)
             {
                 try
@@ -161,6 +162,11 @@ namespace WelveLio
                 }
                 catch (System.Exception ex)
                 {
+                    if (++tries == 8)
+                    {
+                        MessageBox.Show("The image could not be shown. " + ex.Message);
+                        return;
+                    }
                     // just try to it again in a bit
                     Thread.Sleep(250);
                 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -38,6 +39,30 @@ namespace WelveLio.Tests
 
                 watcher.Close();
                 Assert.False(File.Exists(page));
+            }
+        }
+
+        [Fact]
+        public void PageThatCannotBeWrittenIsReportedWithoutFreezing()
+        {
+            using (StartFolder folder = new StartFolder())
+            using (ImageWatcher watcher = new ImageWatcher())
+            {
+                string image = Path.Combine(folder.Path, "camera.png");
+                using (Bitmap bitmap = new Bitmap(40, 20))
+                    bitmap.Save(image, ImageFormat.Png);
+                string tmp = Path.Combine(folder.Path, "tmp");
+                Directory.Delete(tmp);
+                // Should the page be retried for ever, the folder comes back after 10 s and no error is shown
+                using (new System.Threading.Timer(delegate { Directory.CreateDirectory(tmp); }, null, 10000, -1))
+                {
+                    watcher.Show();
+                    Ui.Get<OpenFileDialog>(watcher, "openFileDialog1").FileName = image;
+                    List<string> messages = Ui.CloseMessageBoxes(() =>
+                        typeof(ImageWatcher).GetMethod("openFileDialog1_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(watcher, new object[] { null, new CancelEventArgs() }));
+                    Assert.StartsWith("The image could not be shown.", Assert.Single(messages));
+                }
             }
         }
     }

@@ -37,6 +37,28 @@ namespace WelveLio.Tests
             }
             return condition();
         }
+
+        /// <summary>Runs the action, closing the message boxes it shows; returns their texts</summary>
+        public static List<string> CloseMessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add(Get<string>(form, "msgbox_text"));
+                            form.Close();
+                            return;
+                        }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
     }
 
     /// <summary>
