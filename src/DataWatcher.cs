@@ -53,6 +53,8 @@ namespace WelveLio
             {
                 this.ProfileDirectory = Directory.GetCurrentDirectory() + "\\profiles\\" + profile + "\\";
                 this.Variables = new Dictionary<string, Variable>();
+                // The stream manager is built first, so the form has one even when loading fails.
+                this.varStream = new VariableStreamManager(this.Variables, "runningProfileVarStream", "dataWatcherVarStream");
                 // Variables must be loaded before setupVariableForm builds the inputs, and the
                 // inputs must exist before the stream connects.
                 loadVariableFile(this.ProfileDirectory + XmlConfigFile);
@@ -61,14 +63,13 @@ namespace WelveLio
                 this.setupVariableForm();
 
                 // now that the form was created, we can run through the variable updates
-                this.varStream = new VariableStreamManager(this.Variables, "runningProfileVarStream", "dataWatcherVarStream");
                 this.varStream.connect();
             }
             catch (Exception ex)
             {
-                // A failure is only written to the console, so the form still opens with whatever
-                // was loaded.
-                System.Console.WriteLine(ex.Message);
+                // A failure is shown, and the form still opens, not connected, with whatever was
+                // loaded.
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -337,10 +338,10 @@ namespace WelveLio
         {
             foreach (string key in this.Variables.Keys)
             {
-                if (this.Variables[key].isVisible())
+                // Only visible variables were given an input in setupVariableForm, and none after
+                // one that failed to set up.
+                if (this.Variables[key].dataInput != null)
                 {
-                    // Only visible variables were given an input in setupVariableForm, so
-                    // dataInput is set here.
                     this.Variables[key].dataInput.enable();
                 }
             }
@@ -353,7 +354,7 @@ namespace WelveLio
         {
             foreach (string key in this.Variables.Keys)
             {
-                if (this.Variables[key].isVisible())
+                if (this.Variables[key].dataInput != null)
                 {
                     this.Variables[key].dataInput.disable();
                 }

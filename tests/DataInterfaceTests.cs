@@ -43,6 +43,27 @@ namespace WelveLio.Tests
         }
 
         [Fact]
+        public void ProfileThatFailsToSetUpIsReportedAndOpensDisconnected()
+        {
+            using (StartFolder folder = new StartFolder())
+            {
+                Directory.CreateDirectory(Path.Combine(folder.Path, "profiles", "broken"));
+                File.WriteAllText(Path.Combine(folder.Path, "profiles", "broken", "config.xml"),
+                    "<variables><var name='speed' value='1' /><var name='angle' value='2' visible='yes' /><var name='arm' value='3' /></variables>");
+                DataWatcher watcher = null;
+                Assert.Single(Ui.CloseMessageBoxes(() => watcher = new DataWatcher("broken")));
+                using (watcher)
+                {
+                    watcher.Show();
+                    Assert.True(Ui.WaitFor(() => Ui.Get<Label>(watcher, "lblStatus").Text == "Not Connected"));
+                    Ui.Click(watcher, "bttnPause_Click");
+                    Assert.False(((TextBox)watcher.Variables["speed"].dataInput.input).ReadOnly);
+                    watcher.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void RunningProfileValuesShowAndEditsAreSent()
         {
             using (new StartFolder())
