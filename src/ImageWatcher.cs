@@ -123,7 +123,7 @@ namespace WelveLio
             {
                 try
                 {
-                    string fileUri = "file:///" + this.fileName.Replace('\\','/');
+                    string fileUri = "file:///" + this.fileName.Replace('\\','/').Replace("'", "%27");
 
                     // Make sure we're in the correct directory
                     Directory.SetCurrentDirectory(this.currentDirectory);
