@@ -211,7 +211,8 @@ namespace WelveLio
 
             // clean up vars
             this.Variables.Clear();
-            this.Controls.Clear();
+            // Disposing a control also removes it from the form, so its window handle is freed.
+            while (this.Controls.Count > 0) this.Controls[0].Dispose();
             GC.Collect();
         }
 
