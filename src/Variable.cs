@@ -136,15 +136,9 @@ namespace WelveLio
         //Enable the control associated with this instance for editing
         public void enableControl()
         {
-            try
+            if (isEditable())
             {
-                if (isEditable())
-                {
-                    dataInput.input.Enabled = true;
-                }
-            }
-            catch (System.Exception ex)
-            {
+                dataInput.input.Enabled = true;
             }
         }
 
