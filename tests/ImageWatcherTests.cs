@@ -11,20 +11,27 @@ namespace WelveLio.Tests
 {
     public class ImageWatcherTests
     {
+        /// <summary>Writes a small png in the start folder and picks it, as the file dialog's OK does</summary>
+        static string ChooseImage(ImageWatcher watcher, StartFolder folder)
+        {
+            string image = Path.Combine(folder.Path, "camera.png");
+            using (Bitmap bitmap = new Bitmap(40, 20))
+                bitmap.Save(image, ImageFormat.Png);
+            Ui.Get<OpenFileDialog>(watcher, "openFileDialog1").FileName = image;
+            typeof(ImageWatcher).GetMethod("openFileDialog1_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(watcher, new object[] { null, new CancelEventArgs() });
+            return image;
+        }
+
         [Fact]
         public void ChosenImageGetsAReloadingPageThatClosingDeletes()
         {
             using (StartFolder folder = new StartFolder())
             {
-                string image = Path.Combine(folder.Path, "camera.png");
-                using (Bitmap bitmap = new Bitmap(40, 20))
-                    bitmap.Save(image, ImageFormat.Png);
                 ImageWatcher watcher = new ImageWatcher();
                 watcher.Show();
                 Ui.Get<TextBox>(watcher, "tbRefresh").Text = "500";
-                Ui.Get<OpenFileDialog>(watcher, "openFileDialog1").FileName = image;
-                typeof(ImageWatcher).GetMethod("openFileDialog1_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(watcher, new object[] { null, new CancelEventArgs() });
+                string image = ChooseImage(watcher, folder);
 
                 string page = Assert.Single(Directory.GetFiles(Path.Combine(folder.Path, "tmp"), "*.html"));
                 string html = File.ReadAllText(page);
@@ -48,19 +55,13 @@ namespace WelveLio.Tests
             using (StartFolder folder = new StartFolder())
             using (ImageWatcher watcher = new ImageWatcher())
             {
-                string image = Path.Combine(folder.Path, "camera.png");
-                using (Bitmap bitmap = new Bitmap(40, 20))
-                    bitmap.Save(image, ImageFormat.Png);
                 string tmp = Path.Combine(folder.Path, "tmp");
                 Directory.Delete(tmp);
                 // Should the page be retried for ever, the folder comes back after 10 s and no error is shown
                 using (new System.Threading.Timer(delegate { Directory.CreateDirectory(tmp); }, null, 10000, -1))
                 {
                     watcher.Show();
-                    Ui.Get<OpenFileDialog>(watcher, "openFileDialog1").FileName = image;
-                    List<string> messages = Ui.CloseMessageBoxes(() =>
-                        typeof(ImageWatcher).GetMethod("openFileDialog1_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(watcher, new object[] { null, new CancelEventArgs() }));
+                    List<string> messages = Ui.CloseMessageBoxes(() => ChooseImage(watcher, folder));
                     Assert.StartsWith("The image could not be shown.", Assert.Single(messages));
                 }
             }
