@@ -57,7 +57,7 @@ namespace WelveLio
             label.Width = labelWidth;
             label.Text = txt;
             // Rows stack downward: row 3 gives y = 30 * 3 = 90.
-            label.Location = new System.Drawing.Point(4, rowHeight * row);
+            label.Location = new System.Drawing.Point(labelPos, rowHeight * row);
             form.Controls.Add(label);
         }
 
