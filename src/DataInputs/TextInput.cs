@@ -35,7 +35,7 @@ namespace WelveLio.DataInputs
 
         public override void updateInput(String value)
         {
-            ((TextBox)this.input).Text = value;
+            this.input.Text = value;
         }
 
         /// <summary>
@@ -43,12 +43,12 @@ namespace WelveLio.DataInputs
         /// </summary>
         public override bool valueChanged()
         {
-            return ((TextBox)this.input).Text != this.variable.Value;
+            return this.input.Text != this.variable.Value;
         }
 
         public override String getValue()
         {
-            return ((TextBox)this.input).Text;
+            return this.input.Text;
         }
 
         public override void setupInput()
