@@ -92,7 +92,7 @@ namespace WelveLio
                     }
                 }
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 // An image that cannot be read still gets a max-size box, and the page keeps
                 // trying to load it.
