@@ -276,7 +276,7 @@ namespace WelveLio
                 CurrentTransmissionType = (TransmissionType)Enum.Parse(typeof(TransmissionType), _type);
 
                 comPort.Open();
-                DisplayData(MessageType.Normal, "Port " + comPort.PortName.ToString() + " opened at " + DateTime.Now + "\n");
+                DisplayData(MessageType.Normal, "Port " + comPort.PortName + " opened at " + DateTime.Now + "\n");
 
                 DisplayData(MessageType.Normal, "Device Settings:\n");
                 DisplayData(MessageType.Normal, "Baud:" + comPort.BaudRate.ToString() + "\n");
