@@ -117,8 +117,8 @@ namespace WelveLio
         {
             bool success = false;
             int tries = 0;
-            // Each failure waits 250 ms and then tries again. After 8 tries (2 s) the error is shown
-            // instead.
+            // Each failure waits 250 ms and then tries again. The 8th failure (after 1.75 s) shows
+            // the error instead.
             while (!success)
             {
                 try
